@@ -61,7 +61,7 @@ public class GamePRO : MonoBehaviour {
 		timeInSeconds = timeToGameOver;
 
 		// While timeScale is 0, deltaTime is 0, so the countdown and turning stay frozen until
-		// timeScale is raised above zero.
+		// Open raises timeScale when a gun is chosen.
 		Time.timeScale = 0;
 	}
 
@@ -103,6 +103,7 @@ public class GamePRO : MonoBehaviour {
 
 		gunModels[index].SetActive(true);
 		scene3D.SetActive(true);
+		Time.timeScale = 1;
 
 
 	}
