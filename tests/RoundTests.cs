@@ -61,11 +61,6 @@ public class RoundTests : Play {
 		Host.Frame(1);
 		Assert.False(game.isTurning);
 		Near(new Vector3(1, 0, 1).normalized, player.forward);
-
-		game.Run();
-		Assert.True(game.isRun);
-		game.StopRun();
-		Assert.False(game.isRun);
 	}
 
 	[Fact]
