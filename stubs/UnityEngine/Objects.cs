@@ -236,7 +236,7 @@ namespace UnityEngine {
 		}
 
 		static List<MonoBehaviour> Behaviours () {
-			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
+			return Object.FindObjectsOfType<MonoBehaviour> ().ToList ();
 		}
 
 		internal static void Wake () {
