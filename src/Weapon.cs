@@ -3,7 +3,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Fires bullets at the point under the pointer. Automate and heavy guns fire timed bursts from a
-/// magazine; pistol and shootgun fire countShots pellets on every frame the button is held.
+/// magazine; pistol and shootgun fire countShots pellets at most once every burstRate seconds while
+/// the button is held.
 /// </summary>
 public class Weapon : MonoBehaviour {
 	
@@ -145,8 +146,9 @@ public class Weapon : MonoBehaviour {
 					}
 				} else if (gunType == GunType.shootgun || gunType == GunType.pistol) {
 					
-					if (Physics.Raycast(ray, out hit, 1000)) {
+					if (Physics.Raycast(ray, out hit, 1000) && timerBurst <= 0) {
 
+						timerBurst = burstRate;
 						AudioPlayerPRO.Instance.PlaySound  (shotSound);
 
 						// Every pellet aims at the same hit point; they spread apart only through

@@ -22,7 +22,9 @@ public class ShootingTests : Play {
 		Target target = Object.FindObjectsOfType<Target>()[0];
 		Near(new Vector3(0, -1, -10).normalized, target.transform.forward);
 
-		Host.Frame(0.125f);
+		Host.Frame(0.0625f);
+		Assert.Equal(1, Count("gunshot"));
+		Host.Frame(0.0625f);
 		Host.ButtonHeld = false;
 		Assert.Equal(1, game.score);
 		Assert.Equal(1, Count("targetDestroyed"));
