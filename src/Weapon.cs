@@ -214,8 +214,8 @@ public class Weapon : MonoBehaviour {
 			}
 			
 			effect.transform.parent = effectPoint.transform;
-			effect.transform.localPosition = effectPoint.transform.localPosition;
-			effect.transform.localRotation = effectPoint.transform.localRotation;
+			effect.transform.localPosition = Vector3.zero;
+			effect.transform.localRotation = Quaternion.identity;
 		}
 		
 		ParticleSystem delayobjCompnent = effect.GetComponent<ParticleSystem>();
