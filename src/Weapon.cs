@@ -230,8 +230,9 @@ public class Weapon : MonoBehaviour {
 		
 		
 		
-		// Every spawned effect is tracked, and entries for effects that were already destroyed
-		// remain as nulls.
+		// Every spawned effect is tracked; entries for effects that were already destroyed are
+		// dropped first, so the list holds only effects still in the scene.
+		onScreenParticles.RemoveAll(p => p == null);
 		onScreenParticles.Add(effect);
 		
 		return effect;
