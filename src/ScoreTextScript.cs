@@ -16,16 +16,14 @@ public class ScoreTextScript : MonoBehaviour {
 
 		startTime = Time.time;
 		
-		// The step is scaled once by the first frame's deltaTime and then applied unchanged on
-		// every frame.
-		moveDirection = new Vector3 (Random.Range (-0.5f, 0.5f) * Time.deltaTime, 
-		                              Random.Range(0.1f, 0.4f) * Time.deltaTime, 0);
+		moveDirection = new Vector3 (Random.Range (-0.5f, 0.5f), 
+		                              Random.Range(0.1f, 0.4f), 0);
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		
-		transform.Translate (moveDirection);
+		transform.Translate (moveDirection * Time.deltaTime);
 
 		// With fadeTime 1, alpha is 0.75 after 0.25 seconds, and the label destroys itself at 1
 		// second.
