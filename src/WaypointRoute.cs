@@ -68,7 +68,7 @@ public class WaypointRoute : MonoBehaviour {
 
 		currentSpawnPoint = spawnPoints[Random.Range(0, spawnPoints.Length)];
 
-		GameObject item = Instantiate(gs.GetRandomBotPrefab(), currentSpawnPoint.position, currentSpawnPoint.rotation) as GameObject;
+		GameObject item = Instantiate(gs.GetRandomBotPrefab(), currentSpawnPoint.position, currentSpawnPoint.rotation);
 
 		if (currentCircuit) {
 			// Without a WaypointCircuit on this object, no circuit is assigned to the spawned bot

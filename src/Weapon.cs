@@ -113,7 +113,7 @@ public class Weapon : MonoBehaviour {
 								
 								hitPoint = hit.point;
 								
-								GameObject b  =  Instantiate (bullet, shotPoint.transform.position, Quaternion.identity) as GameObject;	
+								GameObject b  =  Instantiate (bullet, shotPoint.transform.position, Quaternion.identity);	
 								
 								b.GetComponent<Bullet >().myWeapon = gameObject.GetComponent<Weapon>();
 								b.GetComponent<Bullet >().shotPoint = this.transform;
@@ -157,7 +157,7 @@ public class Weapon : MonoBehaviour {
 
 							hitPoint = hit.point;
 
-							GameObject b = Instantiate(bullet, shotPoint.transform.position, Quaternion.identity) as GameObject;
+							GameObject b = Instantiate(bullet, shotPoint.transform.position, Quaternion.identity);
 							
 							b.GetComponent<Bullet >().myWeapon = gameObject.GetComponent<Weapon>();
 							b.GetComponent<Bullet >().shotPoint = this.transform;
