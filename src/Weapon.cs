@@ -107,7 +107,7 @@ public class Weapon : MonoBehaviour {
 
 							// The muzzle effect at index 2 plays on every burst shot, even when
 							// the aim ray misses.
-							GameObject o = spawnParticle(2);
+							spawnParticle(2);
 							
 							if (Physics.Raycast (ray, out hit, 1000)) {
 								
@@ -170,7 +170,7 @@ public class Weapon : MonoBehaviour {
 							b.GetComponent<Bullet >().ShootForce();
 						}
 
-						GameObject o = spawnParticle(2);
+						spawnParticle(2);
 						
 					}
 					
@@ -187,11 +187,9 @@ public class Weapon : MonoBehaviour {
 	 */
 	public GameObject spawnParticle(int index) {
 		
-		int _i = index;
-		
 		// index must be within AdditionalEffects; the effect is placed at world x and z 0 and
 		// keeps the prefab's height.
-		GameObject effect = Instantiate(AdditionalEffects[_i]);
+		GameObject effect = Instantiate(AdditionalEffects[index]);
 		
 		effect.transform.position = new Vector3(0, effect.transform.position.y, 0);
 		
