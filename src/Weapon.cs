@@ -216,11 +216,11 @@ public class Weapon : MonoBehaviour {
 			effect.transform.localRotation = Quaternion.identity;
 		}
 		
-		ParticleSystem delayobjCompnent = effect.GetComponent<ParticleSystem>();
+		ParticleSystem effectParticles = effect.GetComponent<ParticleSystem>();
 		
 		
 		// Are the particles (dust cloud) inside the looped effect too?
-		if (delayobjCompnent != null && delayobjCompnent.loop) {
+		if (effectParticles != null && effectParticles.loop) {
 			// Only looping particle systems get these components added here.
 			effect.gameObject.AddComponent<CFX_AutoStopLoopedEffect>();
 			effect.gameObject.AddComponent<CFX_AutoDestructShuriken >();
