@@ -35,7 +35,7 @@ public class Weapon : MonoBehaviour {
 	public float randomSpreadX;
 	public float randomSpreadY;
 	public int countShots;
-	int n;
+	int ammoLeft;
 	float timerBurst;
 	float timerReload;
 
@@ -60,16 +60,16 @@ public class Weapon : MonoBehaviour {
 
 		gs = GamePRO.Instance;
 
-		// Only burst guns use n as ammo; for pistol and shootgun it stays 0, and the ammo label
+		// Only burst guns use ammoLeft; for pistol and shootgun it stays 0, and the ammo label
 		// shows 0.
 		if (gunType == GunType.automate || gunType == GunType.heavy)
-			n = countShots;
+			ammoLeft = countShots;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
-		ammo.text = n.ToString ();
+		ammo.text = ammoLeft.ToString ();
 
 		// Nothing fires while the game is paused, which covers both before the start and after
 		// GameOver.
@@ -102,7 +102,7 @@ public class Weapon : MonoBehaviour {
 				if (gunType == GunType.automate || gunType == GunType.heavy) {
 					
 					if (timerBurst <= 0) {
-						if (n > 0) {
+						if (ammoLeft > 0) {
 							AudioPlayerPRO.Instance.PlaySound (shotSound);
 
 							// The muzzle effect at index 2 plays on every burst shot, even when
@@ -128,18 +128,18 @@ public class Weapon : MonoBehaviour {
 							
 							// Ammo is spent and the burst timer is set even when no bullet was
 							// spawned.
-							n--;
+							ammoLeft--;
 							timerBurst = burstRate;
 						}
 					}
 					
-					if (n <= 0)
+					if (ammoLeft <= 0)
 					{
 						// The magazine refills at once, but the next shot waits timerReload
 						// seconds. Example: countShots 30 at burstRate 0.05 empties in about 1.5
 						// seconds, then pauses for the length of the reload clip.
 						timerBurst = timerReload;
-						n = countShots;
+						ammoLeft = countShots;
 						
 						AudioPlayerPRO.Instance.PlaySound (reloadSound);
 						
