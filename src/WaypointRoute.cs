@@ -19,7 +19,7 @@ public class WaypointRoute : MonoBehaviour {
 
 	private WaypointCircuit currentCircuit;
 
-	GamePRO gs;
+	GamePRO game;
 	
 	void Awake() {
 
@@ -29,7 +29,7 @@ public class WaypointRoute : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		gs = GamePRO.Instance;
+		game = GamePRO.Instance;
 	}
 	
 	// Update is called once per frame
@@ -68,7 +68,7 @@ public class WaypointRoute : MonoBehaviour {
 
 		currentSpawnPoint = spawnPoints[Random.Range(0, spawnPoints.Length)];
 
-		GameObject item = Instantiate(gs.GetRandomBotPrefab(), currentSpawnPoint.position, currentSpawnPoint.rotation);
+		GameObject item = Instantiate(game.GetRandomBotPrefab(), currentSpawnPoint.position, currentSpawnPoint.rotation);
 
 		if (currentCircuit) {
 			// Without a WaypointCircuit on this object, no circuit is assigned to the spawned bot

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// </summary>
 public class Weapon : MonoBehaviour {
 	
-	GamePRO gs;
+	GamePRO game;
 	public enum GunType {
 		
 		pistol,
@@ -58,7 +58,7 @@ public class Weapon : MonoBehaviour {
 
 	void Start () {
 
-		gs = GamePRO.Instance;
+		game = GamePRO.Instance;
 
 		// Only burst guns use ammoLeft; for pistol and shootgun it stays 0, and the ammo label
 		// shows 0.
@@ -92,7 +92,7 @@ public class Weapon : MonoBehaviour {
 
 	void Shooting() {
 
-		if ( gs.isTurning == false && gs.isRun == false) {
+		if ( game.isTurning == false && game.isRun == false) {
 			if (Input.GetMouseButton(0)) {
 				
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
